@@ -470,7 +470,7 @@ namespace VELVOZO.Controls
             statement.Append("\"/>\r\n</td>\r\n");
 
             statement.Append("<td");
-            statement.Append(" class=\"WBTB_Btn\" language=\"javascript\" onclick=\"WBTB_backColor();WBTB_backColor();\"");
+            statement.Append(" class=\"WBTB_Btn\" language=\"javascript\" onclick=\"WBTB_backColor();\"");
             statement.Append("><img class=\"WBTB_Ico\" src=\"wbTextBox/images/fbcolor.gif\" width=\"16\" height=\"16\" alt=\"");
             statement.Append(alLang[2]);
             statement.Append("\"/>\r\n</td>\r\n");
