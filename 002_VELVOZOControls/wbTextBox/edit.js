@@ -389,22 +389,23 @@ function WBTB_table(action)
     }
 }
 
-function WBTB_foreColor()
+function WBTB_color(cmd, message, value)
 {
-    var color = prompt("字体颜色（如 #FF0000 或 red）：", "#000000");
+    var color = prompt(message, value);
     if (color)
     {
-        WBTB_format("foreColor", color);
+        WBTB_format(cmd, color);
     }
+}
+
+function WBTB_foreColor()
+{
+    WBTB_color("foreColor", "字体颜色（如 #FF0000 或 red）：", "#000000");
 }
 
 function WBTB_backColor()
 {
-    var color = prompt("背景颜色（如 #FFFF00 或 yellow）：", "#FFFF00");
-    if (color)
-    {
-        WBTB_format("backColor", color);
-    }
+    WBTB_color("backColor", "背景颜色（如 #FFFF00 或 yellow）：", "#FFFF00");
 }
 
 // 替换：只在文字中替换，不改标记
@@ -540,10 +541,17 @@ function WBTB_showGridlines()
     }
 }
 
+// 询问地址；取消或未改动时为空
+function WBTB_promptUrl(title)
+{
+    var url = prompt(title + "地址：", "http://");
+    return url && url != "http://" ? url : "";
+}
+
 function WBTB_href()
 {
-    var url = prompt("链接地址：", "http://");
-    if (!url || url == "http://")
+    var url = WBTB_promptUrl("链接");
+    if (!url)
     {
         return;
     }
@@ -559,8 +567,8 @@ function WBTB_href()
 
 function WBTB_img()
 {
-    var url = prompt("图片地址：", "http://");
-    if (url && url != "http://")
+    var url = WBTB_promptUrl("图片");
+    if (url)
     {
         WBTB_format("insertImage", url);
     }
@@ -568,8 +576,8 @@ function WBTB_img()
 
 function WBTB_media(title, type)
 {
-    var url = prompt(title + "地址：", "http://");
-    if (url && url != "http://")
+    var url = WBTB_promptUrl(title);
+    if (url)
     {
         WBTB_InsertHtml("<embed src=\"" + WBTB_encode(url) + "\" type=\"" + type
             + "\" width=\"400\" height=\"300\" autostart=\"false\"></embed>");
