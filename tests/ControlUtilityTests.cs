@@ -42,6 +42,13 @@ namespace VELVOZO.Tests
 
             ControlUtility.SetControlValue(list, "");
             Assert.Equal("", ControlUtility.GetControlValue(list));
+
+            CheckBoxList languages = new CheckBoxList();
+            languages.Items.Add("zh-cn");
+            languages.Items.Add("en-us");
+            ControlUtility.SetControlValue(languages, "zh-cn,en-us");
+            Assert.True(languages.Items[0].Selected);
+            Assert.True(languages.Items[1].Selected);
         }
 
         [Fact]

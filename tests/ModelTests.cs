@@ -13,6 +13,8 @@ namespace VELVOZO.Tests
             Assert.True(account.HavePower("news,user,config", "user"));
             Assert.True(account.HavePower("news,user,config", "config"));
             Assert.False(account.HavePower("news,user,config", "poll"));
+            Assert.True(account.HavePower("news-edit,user", "user"));
+            Assert.False(account.HavePower("newsXedit,user", "news.edit"));
         }
 
         [Fact]

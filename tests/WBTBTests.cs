@@ -58,6 +58,20 @@ namespace VELVOZO.Tests
         }
 
         [Fact]
+        public void PostbackReachesAnEditorInsideANamingContainer()
+        {
+            string html = Host.Get("Contained.aspx", Host.Chromium);
+            Match name = Regex.Match(html, "<textarea name=\"([^\"]+)\"");
+            NameValueCollection fields = new NameValueCollection();
+            fields[name.Groups[1].Value] = "<b>简体</b>";
+            fields["Submit"] = "提交";
+            string setCookie;
+            html = Host.Post("Contained.aspx", Host.Chromium, fields, out setCookie);
+            Assert.Contains("<code id=\"Html\">&lt;b&gt;简体&lt;/b&gt;</code>", html);
+            Assert.Contains("WBTB_CopyData('" + name.Groups[1].Value + "')", Host.Get("Contained.aspx", Host.IE));
+        }
+
+        [Fact]
         public void PostedHeightIsKeptInACookie()
         {
             NameValueCollection fields = Fields("");

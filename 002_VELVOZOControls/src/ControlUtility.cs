@@ -187,7 +187,7 @@ namespace VELVOZO.Controls
             {
                 return false;
             }
-            return Regex.IsMatch(str, @"^(\w+,)*" + Regex.Escape(sub) + "(,\\w+)*$");
+            return Regex.IsMatch(str, @"^([^,]*,)*" + Regex.Escape(sub) + "(,[^,]*)*$");
         }
     }
 }

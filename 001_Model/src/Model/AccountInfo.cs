@@ -315,7 +315,7 @@ namespace VELVOZO.Model
 				if (fullstring.Length==0) {
 					return false;
 				} 
-				if( Regex.IsMatch(fullstring,"^(\\w+,)*"+sub+"(,\\w+)*$") ){
+				if( Regex.IsMatch(fullstring,"^([^,]*,)*"+Regex.Escape(sub)+"(,[^,]*)*$") ){
 					return true;
 				}else{
 					return false;

@@ -43,7 +43,7 @@ namespace VELVOZO.Controls
         {
             String postedValue = this.ViewStateText;
 
-            String input = values[this.ID];
+            String input = values[postDataKey];
             if (!postedValue.Equals(input)) 
             {
                 this.Text = input;
@@ -284,12 +284,12 @@ namespace VELVOZO.Controls
         {
             if (IsMshtmlEditorCapable)
             {
-                Controls.Add(new LiteralControl(this.HtmlContent(ID)));
-                AddClientScript(this.ID);
+                Controls.Add(new LiteralControl(this.HtmlContent(UniqueID)));
+                AddClientScript(this.UniqueID);
             }
             else
             {
-                Controls.Add(new LiteralControl(this.WriteDownlevelHtml(ID)));
+                Controls.Add(new LiteralControl(this.WriteDownlevelHtml(UniqueID)));
             }
         }
         
