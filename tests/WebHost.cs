@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.IO;
+using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Web;
@@ -75,17 +76,18 @@ namespace VELVOZO.Tests
         }
 
         // A postback of the page: its view state and event validation, with the fields given.
+        // WebUtility, since Mono's HttpUtility loads the web configuration here and hides App.config's appSettings.
         public static string Post(string page, string agent, NameValueCollection fields, out string setCookie)
         {
             string html = Get(page, agent);
             StringBuilder form = new StringBuilder();
             foreach (Match m in Regex.Matches(html, "name=\"(__VIEWSTATE|__EVENTVALIDATION)\" id=\"\\w+\" value=\"([^\"]*)\""))
             {
-                fields[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+                fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
             }
             foreach (string key in fields)
             {
-                form.Append(HttpUtility.UrlEncode(key) + "=" + HttpUtility.UrlEncode(fields[key]) + "&");
+                form.Append(WebUtility.UrlEncode(key) + "=" + WebUtility.UrlEncode(fields[key]) + "&");
             }
             return Site.Request(page, agent, form.ToString(), null, out setCookie);
         }
