@@ -35,7 +35,7 @@ namespace VELVOZO.Tests
                         SiteDir = Path.Combine(Path.GetTempPath(), "velvozo-site-" + Guid.NewGuid().ToString("N"));
                         Copy(Path.Combine(root, "example"), SiteDir);
                         Copy(Path.Combine(root, "tests/site"), SiteDir);
-                        Copy(Path.Combine(root, "002_VELVOZOControls/wbTextBox"), Path.Combine(SiteDir, "wbTextBox"));
+                        Copy(Path.Combine(root, "VELVOZO.Controls/wbTextBox"), Path.Combine(SiteDir, "wbTextBox"));
                         Copy(AppDomain.CurrentDomain.BaseDirectory, Path.Combine(SiteDir, "bin"));
                         _site = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", SiteDir);
                     }
