@@ -79,8 +79,7 @@ namespace VELVOZO.Controls
         {
             get 
             {
-                string s = this.ViewStateText;
-                return s;
+                return this.ViewStateText;
             }
             set 
             {

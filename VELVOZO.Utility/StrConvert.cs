@@ -9,14 +9,12 @@ namespace VELVOZO.Utility
 
         public static string Simp2Trid(string str)
         {
-            string r = Strings.StrConv(str, VbStrConv.TraditionalChinese,0);
-            return r;
+            return Strings.StrConv(str, VbStrConv.TraditionalChinese,0);
         }
 
         public static string Trid2Simp(string str)
         {
-            string r = Strings.StrConv(str, VbStrConv.SimplifiedChinese,0);
-            return r;
+            return Strings.StrConv(str, VbStrConv.SimplifiedChinese,0);
         }
     }
 }
