@@ -13,8 +13,7 @@ namespace VELVOZO.Controls
     {
         public static string GetControlValue(Control c)
         {
-            string text1;
-            text1 = "";
+            string values = "";
             switch (c.GetType().Name)
             {
                 case "TextBox":
@@ -22,63 +21,63 @@ namespace VELVOZO.Controls
                 case "CheckBox":
                     return ((CheckBox)c).Checked.ToString();
                 case "CheckBoxList":
-                    foreach (ListItem item1 in ((CheckBoxList)c).Items)
+                    foreach (ListItem item in ((CheckBoxList)c).Items)
                     {
-                        if (!item1.Selected)
+                        if (!item.Selected)
                         {
                             continue;
                         }
-                        if (text1.Length > 0)
+                        if (values.Length > 0)
                         {
-                            text1 += ",";
+                            values += ",";
                         }
-                        text1 += item1.Value;
+                        values += item.Value;
                     }
-                    return text1;
+                    return values;
                 case "DropDownList":
-                    foreach (ListItem item2 in ((DropDownList)c).Items)
+                    foreach (ListItem item in ((DropDownList)c).Items)
                     {
-                        if (!item2.Selected)
+                        if (!item.Selected)
                         {
                             continue;
                         }
-                        if (text1.Length > 0)
+                        if (values.Length > 0)
                         {
-                            text1 += ",";
+                            values += ",";
                         }
-                        text1 += item2.Value;
+                        values += item.Value;
                     }
-                    return text1;
+                    return values;
                 case "ListBox":
-                    foreach (ListItem item3 in ((ListBox)c).Items)
+                    foreach (ListItem item in ((ListBox)c).Items)
                     {
-                        if (!item3.Selected)
+                        if (!item.Selected)
                         {
                             continue;
                         }
-                        if (text1.Length > 0)
+                        if (values.Length > 0)
                         {
-                            text1 += ",";
+                            values += ",";
                         }
-                        text1 += item3.Value;
+                        values += item.Value;
                     }
-                    return text1;
+                    return values;
                 case "RadioButton":
                     return ((RadioButton)c).Checked.ToString();
                 case "RadioButtonList":
-                    foreach (ListItem item4 in ((RadioButtonList)c).Items)
+                    foreach (ListItem item in ((RadioButtonList)c).Items)
                     {
-                        if (!item4.Selected)
+                        if (!item.Selected)
                         {
                             continue;
                         }
-                        if (text1.Length > 0)
+                        if (values.Length > 0)
                         {
-                            text1 += ",";
+                            values += ",";
                         }
-                        text1 += item4.Value;
+                        values += item.Value;
                     }
-                    return text1;
+                    return values;
                 case "WBTB":
                     return ((WBTB)c).Text;
                 case "FreeTextBox":
@@ -92,23 +91,23 @@ namespace VELVOZO.Controls
                 case "HtmlInputText":
                     return ((HtmlInputText)c).Value;
                 case "HtmlSelect":
-                    foreach (ListItem item5 in ((HtmlSelect)c).Items)
+                    foreach (ListItem item in ((HtmlSelect)c).Items)
                     {
-                        if (!item5.Selected)
+                        if (!item.Selected)
                         {
                             continue;
                         }
-                        if (text1.Length > 0)
+                        if (values.Length > 0)
                         {
-                            text1 += ",";
+                            values += ",";
                         }
-                        text1 += item5.Value;
+                        values += item.Value;
                     }
-                    return text1;
+                    return values;
                 case "HtmlTextArea":
                     return ((HtmlTextArea)c).Value;
                 default:
-                    return text1;
+                    return values;
             }
         }
 
@@ -123,30 +122,30 @@ namespace VELVOZO.Controls
                     ((CheckBox)c).Checked = value.ToLower() == "true";
                     return;
                 case "CheckBoxList":
-                    foreach (ListItem item1 in ((CheckBoxList)c).Items)
+                    foreach (ListItem item in ((CheckBoxList)c).Items)
                     {
-                        item1.Selected = IsSubstring(value, item1.Value);
+                        item.Selected = IsSubstring(value, item.Value);
                     }
                     break;
                 case "DropDownList":
-                    foreach (ListItem item2 in ((DropDownList)c).Items)
+                    foreach (ListItem item in ((DropDownList)c).Items)
                     {
-                        item2.Selected = IsSubstring(value, item2.Value);
+                        item.Selected = IsSubstring(value, item.Value);
                     }
                     break;
                 case "ListBox":
-                    foreach (ListItem item3 in ((ListBox)c).Items)
+                    foreach (ListItem item in ((ListBox)c).Items)
                     {
-                        item3.Selected = IsSubstring(value, item3.Value);
+                        item.Selected = IsSubstring(value, item.Value);
                     }
                     break;
                 case "RadioButton":
                     ((RadioButton)c).Checked = value.ToLower() == "true";
                     return;
                 case "RadioButtonList":
-                    foreach (ListItem item4 in ((RadioButtonList)c).Items)
+                    foreach (ListItem item in ((RadioButtonList)c).Items)
                     {
-                        item4.Selected = IsSubstring(value, item4.Value);
+                        item.Selected = IsSubstring(value, item.Value);
                     }
                     break;
                 case "WBTB":
@@ -168,9 +167,9 @@ namespace VELVOZO.Controls
                     ((HtmlInputText)c).Value = value;
                     return;
                 case "HtmlSelect":
-                    foreach (ListItem item5 in ((HtmlSelect)c).Items)
+                    foreach (ListItem item in ((HtmlSelect)c).Items)
                     {
-                        item5.Selected = IsSubstring(value, item5.Value);
+                        item.Selected = IsSubstring(value, item.Value);
                     }
                     break;
                 case "HtmlTextArea":
